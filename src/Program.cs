@@ -1,0 +1,16 @@
+using System;
+using System.Windows.Forms;
+
+namespace LED25{
+    static class Program{
+        /// <summary>
+        /// Windows Forms requires the UI thread to run in a single-threaded apartment.
+        /// </summary>
+        [STAThread]
+        static void Main(){
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}
