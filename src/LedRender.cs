@@ -230,7 +230,7 @@ namespace LED25{
             }
 	        // For a 100x50 source with a 3 pixel dot and margin 1, the pitch is 4, the border is 4
 	        // and the result is 408x208.
-	        resultBMP = new Bitmap(sourceBMP.Width * ledpitch + ledoffset*2, sourceBMP.Height * ledpitch + ledoffset*2);
+	        resultBMP = new Bitmap(sourceBMP.Width * ledpitch + ledoffset*2, sourceBMP.Height * ledpitch + ledoffset*2, PixelFormat.Format32bppRgb);
 
             // 32bpp gives 4 bytes per pixel in B, G, R, unused order and a stride of exactly width
             // * 4. The byte counts and the index arithmetic below rely on this.
@@ -276,6 +276,25 @@ namespace LED25{
             // before clamping.
             workingset = new int[resultBytes];
 
+            // The flags are read before ageing, which would darken a green byte of 255.
+            if (customlayout)
+            {
+                for (i = 0; i < sourceBMP.Width * sourceBMP.Height; i++)
+                {
+                    int k;
+                    k = i << 2;
+                    // Byte 1 is green in B, G, R order.
+                    if (realbyteset[k+1] == 255)
+                    {
+                        customflag[i] = true;
+                    }
+                    else
+                    {
+                        customflag[i] = false;
+                    }
+                }
+            }
+
             //元バッチ加工
             switch (this.oldlevel){
                 case 1:
@@ -294,23 +313,6 @@ namespace LED25{
                     break;
             }
 
-            if (customlayout)
-            {
-                for (i = 0; i < sourceBMP.Width * sourceBMP.Height; i++)
-                {
-                    int k;
-                    k = i << 2;
-                    // Byte 1 is green in B, G, R order.
-                    if (realbyteset[k+1] == 255)
-                    {
-                        customflag[i] = true;
-                    }
-                    else
-                    {
-                        customflag[i] = false;
-                    }
-                }
-            }
 
 
             //LED発色
@@ -496,7 +498,7 @@ namespace LED25{
             }
             for (i = 0; i < sourceBMP.Height; i++){
                 progvalold = progval;
-                progval = (i) * 40 / sourceBMP.Height + 20;
+                progval = (i) * 40 / sourceBMP.Height + 40;
                 if (progval != progvalold)
                 {
                     sender.Invoke(this.onprogress, progval);
