@@ -590,6 +590,9 @@ namespace LED25{
             ledpic1b.UnlockBits(led1bData);
             ledpic1l.UnlockBits(led1lData);
             ledpic1f.UnlockBits(led1fData);
+            ledpic1b.Dispose();
+            ledpic1l.Dispose();
+            ledpic1f.Dispose();
 
             // This is raised only after every bitmap is unlocked, so the handler can read the
             // result through getBMP.
