@@ -335,25 +335,17 @@ namespace LED25{
                     //Orange
                     for (i = 0; i < realBytes; i += 4)
                     {
-                        int swtmp, sbtmp, sgtmp;
-                        sbtmp = realbyteset[i + 2];
-                        sgtmp = realbyteset[i + 2] * 3 / 5;
-                        swtmp = realbyteset[i];
-                        realbyteset[i] = (byte)swtmp;
-                        realbyteset[i + 1] = (byte)sgtmp;
-                        realbyteset[i + 2] = (byte)sbtmp;
+                        realbyteset[i + 1] = (byte)(realbyteset[i + 2] * 3 / 5);
                     }
                     break;
                 case 3:
                     //Yellow
                     for (i = 0; i < realBytes; i += 4)
                     {
-                        int swtmp, sbtmp, sgtmp;
+                        int sbtmp;
                         sbtmp = realbyteset[i + 2] * 4 / 5 + realbyteset[i + 1] / 5;
-                        sgtmp = 0;
-                        swtmp = 0;
-                        realbyteset[i] = (byte)swtmp;
-                        realbyteset[i + 1] = (byte)sgtmp;
+                        realbyteset[i] = 0;
+                        realbyteset[i + 1] = 0;
                         realbyteset[i + 2] = (byte)sbtmp;
                     }
                     break;
@@ -398,7 +390,7 @@ namespace LED25{
                         swtmp = realbyteset[i + 2] / 8 + realbyteset[i + 1] * 6 / 8 + realbyteset[i] / 8;
                         realbyteset[i] = (byte)(swtmp / 5);
                         realbyteset[i + 1] = (byte)swtmp;
-                        realbyteset[i + 2] = (byte)(0);
+                        realbyteset[i + 2] = 0;
                     }
                     break;
                 case 8:
@@ -463,7 +455,7 @@ namespace LED25{
                 }
                 for (j = 0; j < sourceBMP.Width; j++)
                 {
-                    int k, l, m, n;
+                    int k, l, m;
                     k = (((i) * sourceBMP.Width) + (j)) << 2;
                     // Flagged pixels leave their area at zero, which shows as black in the result.
                     if (!customlayout || !customflag[((i) * sourceBMP.Width) + (j)])
@@ -505,7 +497,7 @@ namespace LED25{
                 }
                 for (j = 0; j < sourceBMP.Width; j++)
                 {
-                    int k, l, m, n;
+                    int k, l, m;
                     k = (((i) * sourceBMP.Width) + (j)) << 2;
                     if (!customlayout || !customflag[((i) * sourceBMP.Width) + (j)])
                     {
