@@ -322,13 +322,13 @@ namespace LED25{
                     //Red
                     for (i = 0; i < realBytes; i += 4)
                     {
-                        int swtmp, sbtmp, sgtmp;
-                        sbtmp = realbyteset[i + 2] * 4 / 5 + realbyteset[i + 1] / 5;
-                        sgtmp = realbyteset[i + 1] * 3 / 5;
-                        swtmp = realbyteset[i + 1] / 8;
-                        realbyteset[i] = (byte)swtmp;
-                        realbyteset[i + 1] = (byte)sgtmp;
-                        realbyteset[i + 2] = (byte)sbtmp;
+                        int rtmp, gtmp, btmp;
+                        rtmp = realbyteset[i + 2] * 4 / 5 + realbyteset[i + 1] / 5;
+                        gtmp = realbyteset[i + 1] * 3 / 5;
+                        btmp = realbyteset[i + 1] / 8;
+                        realbyteset[i] = (byte)btmp;
+                        realbyteset[i + 1] = (byte)gtmp;
+                        realbyteset[i + 2] = (byte)rtmp;
                     }
                     break;
                 case 2:
@@ -342,11 +342,11 @@ namespace LED25{
                     //Yellow
                     for (i = 0; i < realBytes; i += 4)
                     {
-                        int sbtmp;
-                        sbtmp = realbyteset[i + 2] * 4 / 5 + realbyteset[i + 1] / 5;
+                        int rtmp;
+                        rtmp = realbyteset[i + 2] * 4 / 5 + realbyteset[i + 1] / 5;
                         realbyteset[i] = 0;
                         realbyteset[i + 1] = 0;
-                        realbyteset[i + 2] = (byte)sbtmp;
+                        realbyteset[i + 2] = (byte)rtmp;
                     }
                     break;
                 case 4:
@@ -527,28 +527,28 @@ namespace LED25{
                 // A channel above 256 passes half its excess to each of the other two, so bright
                 // dots turn towards white before clamping. For example, R 400, G 100 and B 0
                 // become R 255, G 172 and B 72.
-                int swtmp, sbtmp, sgtmp;
-                swtmp = 0;
-                sbtmp = 0;
-                sgtmp = 0;
+                int rtmp, gtmp, btmp;
+                rtmp = 0;
+                gtmp = 0;
+                btmp = 0;
                 if (workingset[i] > 256)
                 {
-                    swtmp += (workingset[i] - 256) >> 1;
-                    sbtmp += (workingset[i] - 256) >> 1;
+                    rtmp += (workingset[i] - 256) >> 1;
+                    gtmp += (workingset[i] - 256) >> 1;
                 }
                 if (workingset[i + 1] > 256)
                 {
-                    swtmp += (workingset[i + 1] - 256) >> 1;
-                    sgtmp += (workingset[i + 1] - 256) >> 1;
+                    rtmp += (workingset[i + 1] - 256) >> 1;
+                    btmp += (workingset[i + 1] - 256) >> 1;
                 }
                 if (workingset[i + 2] > 256)
                 {
-                    sbtmp += (workingset[i + 2] - 256) >> 1;
-                    sgtmp += (workingset[i + 2] - 256) >> 1;
+                    gtmp += (workingset[i + 2] - 256) >> 1;
+                    btmp += (workingset[i + 2] - 256) >> 1;
                 }
-                workingset[i] += sgtmp;
-                workingset[i + 1] += sbtmp;
-                workingset[i + 2] += swtmp;
+                workingset[i] += btmp;
+                workingset[i + 1] += gtmp;
+                workingset[i + 2] += rtmp;
                 if (workingset[i] < 256)
                 {
                     resultbyteset[i] = (byte)(workingset[i]);
